@@ -41,10 +41,9 @@ namespace ZalleDor
 
                         List<string> Parts = StringFunctions.ParseCommaDelimitedData(rec);
 
-                        // A line with no comma has no Parts[1], so the catch shows one message and
-                        // the list keeps only the records read before it.
+                        // A line with no comma is a call with no description.
                         aRec.Call = Parts[0];
-                        aRec.Description = Parts[1];
+                        aRec.Description = Parts.Count > 1 ? Parts[1] : "";
 
                         WatchListRecords.WatchlistRecords.Add(aRec);
                     }

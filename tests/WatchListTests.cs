@@ -51,7 +51,7 @@ namespace ZalleDor.Tests
         }
 
         [Fact]
-        public void LineWithoutCommaShowsOneMessageAndKeepsRecordsBeforeIt()
+        public void UnreadableFileShowsOneMessageAndLineWithoutCommaIsACall()
         {
             UseSettings(true, "K1ABC,Friend\nBAD\nW2XYZ,Other\n");
             List<string> titles = new List<string>();
@@ -66,10 +66,15 @@ namespace ZalleDor.Tests
             };
             timer.Start();
             WatchList.OpenWatchListFile();
-            timer.Stop();
+            Assert.Empty(titles);
+            Assert.Equal(new[] { "K1ABC", "BAD", "W2XYZ" }, WatchListRecords.WatchlistRecords.Select(x => x.Call));
 
+            using (File.Open(MainWorker.userPathSettings.Replace("NA-Sprint", "ACLog/WatchList.txt"), FileMode.Open, FileAccess.Read, FileShare.None))
+            {
+                WatchList.OpenWatchListFile();
+            }
+            timer.Stop();
             Assert.Equal(new[] { "Error Opening Watch List" }, titles);
-            Assert.Equal(new[] { "K1ABC" }, WatchListRecords.WatchlistRecords.Select(x => x.Call));
         }
     }
 }
