@@ -29,9 +29,7 @@ namespace ZalleDor
                 // Clear the Watch List
                 WatchListRecords.WatchlistRecords.Clear();
 
-                bool fileExists = ApplicationPath.FileExists(logPath);
-                
-                if (fileExists)
+                if (ApplicationPath.FileExists(logPath))
                 {
                     string[] records = FileFunctions.ReadAsciiFile(logPath, true);
                     
