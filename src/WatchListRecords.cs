@@ -57,11 +57,11 @@ namespace ZalleDor
         {
             // Exact, case-sensitive match, and the first record wins if a call appears twice; no
             // match gives an empty string.
-            VariablesWatchListRecords theList = WatchListRecords.WatchlistRecords.Find(x => x.Call == Callsign);
+            VariablesWatchListRecords theRecord = WatchListRecords.WatchlistRecords.Find(x => x.Call == Callsign);
 
-            if (theList != null)
+            if (theRecord != null)
             {
-                return theList.Description;
+                return theRecord.Description;
             }
             else
             {
@@ -72,8 +72,8 @@ namespace ZalleDor
         {
             try {
                 // Any failure during the lookup is reported as not on the list.
-                VariablesWatchListRecords theList = WatchListRecords.WatchlistRecords.Find(x => x.Call == Callsign);
-                if (theList != null)
+                VariablesWatchListRecords theRecord = WatchListRecords.WatchlistRecords.Find(x => x.Call == Callsign);
+                if (theRecord != null)
                 {
                     return true;
                 }
